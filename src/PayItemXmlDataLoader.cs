@@ -1,4 +1,4 @@
-using FDOT.CADD.Bentley.Connect;
+using PELTELIN.CADD.Bentley.Connect;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -10,7 +10,7 @@ namespace MSCETakeoffManager
         /// <summary>
         /// The file sits under the organization directory, so every caller reads one shared file.
         /// </summary>
-        private static readonly string AecMergeFilePath = FDOTConnectEnvironment.OrganizationDirectoryReg + @"FDOT\Asset Manager\" + @"AECMERGE.xml";
+        private static readonly string AecMergeFilePath = PELTELINConnectEnvironment.OrganizationDirectoryReg + @"PELTELIN\Asset Manager\" + @"AECMERGE.xml";
 
         /// <summary>
         /// Fills each pay item's details from the shared merge file, in place. The file is read

@@ -1,6 +1,6 @@
 using Bentley.GeometryNET;
-using FDOT.CADD.Bentley.Connect;
-using FDOT.CADD.Reports;
+using PELTELIN.CADD.Bentley.Connect;
+using PELTELIN.CADD.Reports;
 using System;
 using System.Collections.Generic;
 
