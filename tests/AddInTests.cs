@@ -10,12 +10,7 @@ namespace MSCETakeoffManager.Tests
     {
         private const string Design = "element | 1 | cell | 10000,0,0\nitem | Items | Item | PayItemNumber=0710-1-10 | Alignment=CL\n";
 
-        private static QuantityTakeoffManagerForm OpenManager()
-        {
-            TestHost.Open(Design);
-            Keyins.OpenQuantityTakeoffManager("");
-            return Application.OpenForms.OfType<QuantityTakeoffManagerForm>().Single();
-        }
+        private static QuantityTakeoffManagerForm OpenManager() => TestHost.OpenManager(Design);
 
         [Fact]
         public void LoadedAddInIsTheInstance()

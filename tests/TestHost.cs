@@ -52,6 +52,16 @@ namespace MSCETakeoffManager.Tests
                 AddIn.Load(typeof(MSCETakeoffManager));
         }
 
+        /// <summary>
+        /// Opens the design and, through its key-in, the Quantity Takeoff Manager.
+        /// </summary>
+        internal static QuantityTakeoffManagerForm OpenManager(string design)
+        {
+            Open(design);
+            Keyins.OpenQuantityTakeoffManager("");
+            return Application.OpenForms.OfType<QuantityTakeoffManagerForm>().Single();
+        }
+
         internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         /// <summary>
@@ -71,10 +81,8 @@ namespace MSCETakeoffManager.Tests
                     {
                         var messageText = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         texts.Add((string)messageText?.GetValue(dialog) ?? dialog.Text);
-                        if (queue.Count > 0)
-                            queue.Dequeue()(dialog);
-                        else
-                            dialog.Close();
+                        // Answered after the tick, so that a dialog the answer opens is answered too.
+                        dialog.BeginInvoke(queue.Count > 0 ? queue.Dequeue() : (Action<Form>)(d => d.Close()), dialog);
                     }
                 };
                 timer.Start();
