@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -31,10 +32,19 @@ namespace MSCETakeoffManager.Tests
         [Fact]
         public void ComputeWritesOneReportPerFinancialProject()
         {
+            // The desktop's opener here writes down the files it is handed.
+            var opener = Path.Combine(TestHost.Worksets, "..", "bin");
+            Directory.CreateDirectory(opener);
+            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + opener + "/opened.txt\"\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(opener, "xdg-open") + "\"").WaitForExit();
+            File.Delete(Path.Combine(opener, "opened.txt"));
+            Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
+
             var form = TestHost.OpenManager(Design);
             List<string> messages;
             try
             {
+                TestHost.Find<CheckBox>(form, "checkBoxOpenOutputFiles").Checked = true;
                 messages = Compute(form, "Pavement Marking");
             }
             finally
@@ -46,6 +56,11 @@ namespace MSCETakeoffManager.Tests
             Assert.Equal("Quantity Summary Report(s) Successfully Created:\n\nPavement Marking", messages[1]);
             Assert.Equal(new[] { "Pavement Marking - A.xlsx", "Pavement Marking - B.xlsx", "Pavement Marking.xlsx" },
                 Directory.GetFiles(TestHost.Calculations).Select(Path.GetFileName).OrderBy(n => n));
+
+            for (int wait = 0; wait < 50 && (!File.Exists(Path.Combine(opener, "opened.txt")) || File.ReadLines(Path.Combine(opener, "opened.txt")).Count() < 3); wait++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(Directory.GetFiles(TestHost.Calculations).Select(Path.GetFullPath).OrderBy(n => n),
+                File.ReadLines(Path.Combine(opener, "opened.txt")).Select(Path.GetFullPath).OrderBy(n => n));
 
             using (var workbook = new XLWorkbook(Path.Combine(TestHost.Calculations, "Pavement Marking - B.xlsx")))
             {
@@ -116,7 +131,7 @@ namespace MSCETakeoffManager.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            var lines = pdftotext.StandardOutput.ReadToEnd().Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries))).ToList();
+            var lines = pdftotext.StandardOutput.ReadToEnd().Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))).ToList();
             Assert.Contains("Lane 0710-1-10 PAINTED PAVEMENT MARKINGS, STANDARD, WHITE, SOLID, 6\" LF 30 CL 0+10.00 0+40.00 -5 LT", lines);
             Assert.Contains("TOTAL 0710-1-10 PAINTED PAVEMENT MARKINGS, STANDARD, WHITE, SOLID, 6\" LF 30", lines);
         }

@@ -72,6 +72,7 @@ namespace MSCETakeoffManager.Construct.QuantityTakeoffManager
             // 
             // payItemDescriptionDataGridViewTextBoxColumn
             // 
+            this.payItemDescriptionDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.payItemDescriptionDataGridViewTextBoxColumn.DataPropertyName = "PayItemDescription";
             this.payItemDescriptionDataGridViewTextBoxColumn.HeaderText = "Description";
             this.payItemDescriptionDataGridViewTextBoxColumn.Name = "payItemDescriptionDataGridViewTextBoxColumn";

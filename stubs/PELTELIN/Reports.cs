@@ -128,11 +128,12 @@ namespace PELTELIN.CADD.Reports
         }
 
         /// <summary>
-        /// Opens the file with the desktop's program for it.
+        /// Opens the file with the desktop's program for it, through the desktop's opener
+        /// (xdg-open), which takes the path in the machine's own form.
         /// </summary>
         public static void OpenExcelSpreadsheet(string fileName)
         {
-            Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo("xdg-open", "\"" + fileName.Replace('\\', '/') + "\"") { UseShellExecute = false });
         }
 
         /// <summary>
