@@ -44,7 +44,6 @@ namespace Bentley.DgnPlatformNET
                     continue;
 
                 var fields = line.Split('|').Select(f => f.Trim()).ToArray();
-                var rest = fields.Skip(2);
                 switch (fields[0])
                 {
                     case "units":
@@ -60,7 +59,7 @@ namespace Bentley.DgnPlatformNET
                         library.ItemTypes.Add(itemType);
                         break;
                     case "alignment":
-                        model.Alignments.Add(new Alignment(fields[1], rest.Select(Point)));
+                        model.Alignments.Add(new Alignment(fields[1], fields.Skip(2).Select(Point)));
                         break;
                     case "element":
                         element = NewElement(fields[2], long.Parse(fields[1], CultureInfo.InvariantCulture));

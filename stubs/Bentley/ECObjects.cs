@@ -14,15 +14,11 @@ namespace Bentley.ECObjects.Schema
 {
     public interface IECSchema
     {
-        string Name { get; }
-
         IECClass[] GetClasses();
     }
 
     public interface IECClass
     {
-        string Name { get; }
-
         IEnumerable<IECProperty> Properties(bool includeBaseProperties);
     }
 
@@ -135,7 +131,7 @@ namespace Bentley.DgnPlatformNET.DgnEC
         /// <summary>
         /// Properties without a given value hold empty text.
         /// </summary>
-        internal ItemTypeInstance(Element element, IECSchema library, IECClass itemType, IDictionary<string, string> givenValues)
+        internal ItemTypeInstance(Element element, ItemTypeLibrary library, ItemType itemType, IDictionary<string, string> givenValues)
         {
             Element = element;
             Library = library;
@@ -146,7 +142,7 @@ namespace Bentley.DgnPlatformNET.DgnEC
 
         public Element Element { get; }
 
-        internal IECSchema Library { get; }
+        internal ItemTypeLibrary Library { get; }
 
         public IECPropertyValue GetPropertyValue(string propertyName) => values.FirstOrDefault(v => v.AccessString == propertyName);
 

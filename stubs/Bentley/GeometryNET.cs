@@ -203,6 +203,6 @@ namespace Bentley.GeometryNET
     {
         public List<DPoint3d> Point { get; } = new List<DPoint3d>();
 
-        public List<int[]> Faces { get; } = new List<int[]>();
+        internal List<int[]> Faces { get; } = new List<int[]>();
     }
 }
