@@ -33,7 +33,7 @@ namespace MSCETakeoffManager.Tests
         public void ComputeWritesOneReportPerFinancialProject()
         {
             // The desktop's opener here writes down the files it is handed.
-            var opener = Path.Combine(TestHost.Worksets, "..", "bin");
+            var opener = Path.GetFullPath(Path.Combine(TestHost.Worksets, "..", "bin"));
             Directory.CreateDirectory(opener);
             File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + opener + "/opened.txt\"\n");
             Process.Start("chmod", "+x \"" + Path.Combine(opener, "xdg-open") + "\"").WaitForExit();
