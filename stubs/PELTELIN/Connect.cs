@@ -145,8 +145,9 @@ namespace PELTELIN.CADD.Bentley.Connect
                 {
                     for (int i = 1; i + 1 < face.Length; i++)
                     {
-                        DPoint3d a = polyface.Point[face[0]], b = polyface.Point[face[i]], c = polyface.Point[face[i + 1]];
-                        volume += (a.X * (b.Y * c.Z - b.Z * c.Y) + a.Y * (b.Z * c.X - b.X * c.Z) + a.Z * (b.X * c.Y - b.Y * c.X)) / 6;
+                        DPoint3d a = polyface.Point[face[0]];
+                        var cross = DPoint3d.Cross(polyface.Point[face[i]], polyface.Point[face[i + 1]], new DPoint3d());
+                        volume += (a.X * cross.X + a.Y * cross.Y + a.Z * cross.Z) / 6;
                     }
                 }
                 return Math.Abs(volume);
