@@ -34,10 +34,11 @@ namespace MSCETakeoffManager.Tests
         {
             // The desktop's opener here writes down the files it is handed.
             var opener = Path.GetFullPath(Path.Combine(TestHost.Worksets, "..", "bin"));
+            var opened = Path.Combine(opener, "opened.txt");
             Directory.CreateDirectory(opener);
-            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + opener + "/opened.txt\"\n");
+            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"" + opened + "\"\n");
             Process.Start("chmod", "+x \"" + Path.Combine(opener, "xdg-open") + "\"").WaitForExit();
-            File.Delete(Path.Combine(opener, "opened.txt"));
+            File.Delete(opened);
             Environment.SetEnvironmentVariable("PATH", opener + ":" + Environment.GetEnvironmentVariable("PATH"));
 
             var form = TestHost.OpenManager(Design);
@@ -57,10 +58,10 @@ namespace MSCETakeoffManager.Tests
             Assert.Equal(new[] { "Pavement Marking - A.xlsx", "Pavement Marking - B.xlsx", "Pavement Marking.xlsx" },
                 Directory.GetFiles(TestHost.Calculations).Select(Path.GetFileName).OrderBy(n => n));
 
-            for (int wait = 0; wait < 50 && (!File.Exists(Path.Combine(opener, "opened.txt")) || File.ReadLines(Path.Combine(opener, "opened.txt")).Count() < 3); wait++)
+            for (int wait = 0; wait < 50 && (!File.Exists(opened) || File.ReadLines(opened).Count() < 3); wait++)
                 System.Threading.Thread.Sleep(100);
             Assert.Equal(Directory.GetFiles(TestHost.Calculations).Select(Path.GetFullPath).OrderBy(n => n),
-                File.ReadLines(Path.Combine(opener, "opened.txt")).Select(Path.GetFullPath).OrderBy(n => n));
+                File.ReadLines(opened).Select(Path.GetFullPath).OrderBy(n => n));
 
             using (var workbook = new XLWorkbook(Path.Combine(TestHost.Calculations, "Pavement Marking - B.xlsx")))
             {
