@@ -16,12 +16,14 @@ namespace MSCETakeoffManager
             // Modal: ShowDialog blocks the key-in until the inspector is closed.
             var ed = new ItemTypeInspectorForm();
             ed.ShowDialog();
+            ed.Dispose();
         }
 
         public static void OpenQuantityDataExtractor(string unparsed)
         {
             var ed = new QuantityDataExtractorForm();
             ed.ShowDialog();
+            ed.Dispose();
         }
 
         /// <summary>

@@ -59,9 +59,9 @@ namespace MSCETakeoffManager
 
                             // The text before "=" in the upper-cased compute method names the
                             // adhoc that holds the quantity. For example, "AREA=..." makes the
-                            // adhoc named AREA the quantity value.
+                            // adhoc named AREA the quantity value. A method without "=" names none.
                             string payItemComputeMethod = item.computeMethod.ToUpper();
-                            string payItemQuantityValue = payItemComputeMethod.Remove(payItemComputeMethod.IndexOf("="));
+                            string payItemQuantityValue = payItemComputeMethod.Contains("=") ? payItemComputeMethod.Remove(payItemComputeMethod.IndexOf("=")) : null;
 
                             foreach (var element in item.Adhocs.Elements())
                             {

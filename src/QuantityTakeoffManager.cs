@@ -46,17 +46,15 @@ namespace MSCETakeoffManager
             // Loop through the custom schemas, one schema per item type
             foreach (string customSchema in customSchemas)
             {
-                // This flag is set once per schema and never reset per instance. After the first
-                // instance that has PayItemNumber, every later instance in the same schema also
-                // gets a pay item added.
-                bool hasPayItemNumberProperty = false;
-
                 // Get a list of instances for the custom schema
                 List<IDgnECInstance> instances = ItemTypes.GetItemTypeInstances(customSchema, includeReferrences);
 
                 // Loop through the instances to compile data including pay items
                 foreach (IDgnECInstance instance in instances)
                 {
+                    // Set per instance, so only an instance that has PayItemNumber gets a pay item.
+                    bool hasPayItemNumberProperty = false;
+
                     // Create a new instance of the element quantity data;
                     ElementQuantityData elementQuantityData = new ElementQuantityData();
 

@@ -86,9 +86,9 @@ namespace MSCETakeoffManager
             // "D:\temp\worksets\", the path "D:\temp\worksets\I-75_1\02_ITS\ITS_IP_ELEM.dgn" gives
             // workset "I-75_1".
             var fileName = fileNameFull.Replace(PELTELINConnectEnvironment.WorksetsDirectoryReg, "");
-            // Needs a backslash in the relative path. A file lying directly in the root, or
-            // outside it, has no separator at this point, IndexOf returns -1, and Remove throws.
-            var worksetName = fileName.Remove(fileName.IndexOf(@"\"));
+            // A file lying directly in the root has no separator at this point and no workset,
+            // so the root's own calculations folder is used.
+            var worksetName = fileName.Contains(@"\") ? fileName.Remove(fileName.IndexOf(@"\")) : "";
 
             string worksetCalculations = System.IO.Path.Combine(PELTELINConnectEnvironment.WorksetsDirectoryReg, worksetName, @"calculations");
             // Setting Text raises TextChanged, which enables Compute and Create PDF only if this
@@ -157,6 +157,7 @@ namespace MSCETakeoffManager
             SummaryReportsBuilder.SummaryReportsBuilderForm summaryReportsBuilderForm
                 = new SummaryReportsBuilder.SummaryReportsBuilderForm(this.txtOutputFileLocation.Text);
             summaryReportsBuilderForm.ShowDialog();
+            summaryReportsBuilderForm.Dispose();
         }
 
 
@@ -265,7 +266,7 @@ namespace MSCETakeoffManager
                                     summaryReportDefinition.ReportName + ".xlsx");
                             }
                             // this function would create an excel report for every financial project number found in list
-                            ExcelUtilities.CreateExcelSummaryReport(summaryReportDefinition, summaryTableDataList,
+                            ExcelUtilities.CreateExcelSummaryReport(summaryReportDefinition, ExcelUtilities.SummarizeReportData(summaryReportDefinition, summaryTableDataList),
                                 QuantityTakeoffManagerForm.MasterSummaryReportFile, excelReportExcelFile);
 
 
@@ -285,8 +286,7 @@ namespace MSCETakeoffManager
                         }
                     }
 
-                    // Writes the last group, which the loop never flushes. Only this group passes
-                    // through SummarizeReportData before it is written.
+                    // Writes the last group, which the loop never flushes.
                     List<SummaryTableData> _summaryTableDataList = SummaryTableDataLoader.GetSummaryTableData(_elementQuantityDataList, displayWrongWorksetError);
 
                     if (!string.IsNullOrWhiteSpace(_financialProjectNumber))

@@ -80,11 +80,12 @@ namespace MSCETakeoffManager.Tests
                 Assert.True(sheet.Column(columns["TestLevel"]).IsHidden);
             }
 
-            // Only the last group gets totals.
+            // Every group gets its totals, not only the last one.
             using (var workbook = new XLWorkbook(Path.Combine(TestHost.Calculations, "Pavement Marking - A.xlsx")))
             {
-                Assert.Equal(2, workbook.Worksheet(1).LastRowUsed().RowNumber());
+                Assert.Equal(3, workbook.Worksheet(1).LastRowUsed().RowNumber());
                 Assert.Equal("50", workbook.Worksheet(1).Cell(2, "F").GetFormattedString());
+                Assert.Equal(("TOTAL", "50"), (workbook.Worksheet(1).Cell(3, "A").GetString(), workbook.Worksheet(1).Cell(3, "F").GetFormattedString()));
             }
         }
 

@@ -14,7 +14,7 @@ namespace MSCETakeoffManager.Tests
         {
             TestHost.Open(string.Empty);
             var element = new ElementQuantityData();
-            element.PayItemDataList.AddRange(new[] { "0102-1-10", "0641-1-10", "0641-1-1" }.Select(n => new PayItemData { PayItemNumber = n }));
+            element.PayItemDataList.AddRange(new[] { "0102-1-10", "0641-1-10", "0641-1-1", "0101-1" }.Select(n => new PayItemData { PayItemNumber = n }));
 
             PayItemXmlDataLoader.LoadPayItemData(new List<ElementQuantityData> { element });
 
@@ -27,6 +27,10 @@ namespace MSCETakeoffManager.Tests
             Assert.Equal(("1", "1"), (pole.ComputeMethodData.QuantityValue, pole.ComputeMethodData.QuantityFactor));
 
             Assert.Equal((string.Empty, string.Empty, "0"), (unknown.Description, unknown.ComputeMethodData.ComputeMethod, unknown.ComputeMethodData.QuantityFactor));
+
+            // A pay item without a compute method names no adhoc as its quantity value.
+            var byHand = element.PayItemDataList[3];
+            Assert.Equal(("MOBILIZATION", string.Empty, "0", "1"), (byHand.Description, byHand.ComputeMethodData.ComputeMethod, byHand.ComputeMethodData.QuantityValue, byHand.ComputeMethodData.QuantityFactor));
             Assert.True(PayItemXmlDataLoader.PayItemExist("0641-1-10"));
             Assert.False(PayItemXmlDataLoader.PayItemExist("0641-1-1"));
         }
