@@ -928,11 +928,11 @@ namespace MSCETakeoffManager
             {
                 // The return value of GetStation is not used.
                 GeometryHelper.GetStation(alignment, linearPoint);
-                double station0ffsetDoubleValue = (linearPoint.DistanceAlong + linearPoint.DistanceOnExtension) * FEET_PER_METER;
+                double stationOffsetDoubleValue = (linearPoint.DistanceAlong + linearPoint.DistanceOnExtension) * FEET_PER_METER;
 
                 if (linearPoint.IsOnExtension == true)
                 {
-                    station0ffsetDoubleValue += linearPoint.DistanceOnExtension * FEET_PER_METER;
+                    stationOffsetDoubleValue += linearPoint.DistanceOnExtension * FEET_PER_METER;
                 }
 
                 if (linearPoint.OffsetOnExtension != 0)
@@ -944,7 +944,7 @@ namespace MSCETakeoffManager
                     offset = linearPoint.Offset * FEET_PER_METER;
                 }
 
-                station = station0ffsetDoubleValue;
+                station = stationOffsetDoubleValue;
             }
             else
             {
