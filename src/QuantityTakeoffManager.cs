@@ -1068,8 +1068,7 @@ namespace MSCETakeoffManager
         /// </summary>
         public static double ConvertStationStringToDouble(string station)
         {
-            string tempStation = "";
-            tempStation = station.Replace("+", "").Replace(" ", "");
+            string tempStation = station.Replace("+", "").Replace(" ", "");
             int decimalPosition = tempStation.IndexOf(".");
             // Substring from the decimal point includes the point itself, so a length greater than
             // 3 means more than two decimals.
