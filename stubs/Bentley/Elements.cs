@@ -29,6 +29,14 @@ namespace Bentley.DgnPlatformNET.Elements
         /// </summary>
         public long ElementHandle { get; }
 
+        /// <summary>
+        /// The element's first point.
+        /// </summary>
+        public void GetSnapOrigin(out DPoint3d origin)
+        {
+            origin = Points[0];
+        }
+
         internal CurveVector PathThroughPoints(bool closed)
         {
             return new CurveVector(closed, new CurvePrimitive(closed ? Points.Concat(new[] { Points[0] }) : Points));
@@ -66,11 +74,6 @@ namespace Bentley.DgnPlatformNET.Elements
     public class CellHeaderElement : Element
     {
         internal CellHeaderElement(long elementId) : base(elementId) { }
-
-        public void GetSnapOrigin(out DPoint3d origin)
-        {
-            origin = Points[0];
-        }
     }
 
     /// <summary>
@@ -104,11 +107,6 @@ namespace Bentley.DgnPlatformNET.Elements
         public void CalcElementRange(out DRange3d range)
         {
             range = DRange3d.Of(Points);
-        }
-
-        public void GetSnapOrigin(out DPoint3d origin)
-        {
-            origin = Points[0];
         }
     }
 }
