@@ -31,7 +31,7 @@ namespace SummaryReportsBuilder
 
         private void buttonCreatePdf_Click(object sender, EventArgs e)
         {
-            if (checkedListBoxReports.Items.Count == 0 || checkedListBoxReports.CheckedItems.Count == 0)
+            if (checkedListBoxReports.CheckedItems.Count == 0)
             {
                 MessageBox.Show(checkedListBoxReports.Items.Count == 0 ? "No summary reports (.xlsx) in " + folder : "Please select the summary report(s) to write as PDF.",
                     Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
